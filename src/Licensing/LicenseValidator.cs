@@ -1,0 +1,186 @@
+using System;
+using System.Linq;
+using System.IO;
+using System.Text;
+using App.Models;
+
+namespace App.Licensing
+{
+    /// <summary>
+    /// Steps of the licence check and of the log of enabled entries. Each step sets the next state,
+    /// or sets control and resumeState when it ends the run.
+    /// </summary>
+    static class LicenseValidator
+    {
+        private static string storedValue;
+
+        private static readonly string expectedValue;
+
+        private static readonly string licenseFilePath;
+
+        static void AdvanceGroup(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            int next = groupIndex + 1;
+            groupIndex = next;
+            // If another group is left, the next state is 18; otherwise it is 25. With 3 groups,
+            // moving groupIndex from 2 to 3 gives 25.
+            int nextState = (groupIndex < groups.Length ? 1 : 0) * -7 + 25;
+            state = nextState;
+        }
+
+        static void BeginValidation(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            state = 1;
+        }
+
+        static void CheckLicenseFile(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            fileExists = File.Exists(licenseFilePath);
+            // A missing file gives state 13; a present file gives 2.
+            int nextState = ((!fileExists) ? 1 : 0) * 11 + 2;
+            state = nextState;
+        }
+
+        static void RejectMissingFile(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // All three reject steps set control 20 and resumeState 15. A missing file, a bad
+            // first line and a bad second line therefore end the same way.
+            control = 20;
+            resumeState = 15;
+        }
+
+        static void RejectFirstLine(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            control = 20;
+            resumeState = 15;
+        }
+
+        static void StartLogBuild(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            // The log build starts at state 17.
+            state = 17;
+        }
+
+        static void ReadFirstLine(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // FirstOrDefault yields null only when the file has no lines. An empty first line is
+            // not null, so it fails the parse step instead.
+            firstLine = File.ReadLines(licenseFilePath).FirstOrDefault();
+            hasFirstLine = firstLine != null;
+            // No first line gives state 7; otherwise 3.
+            int nextState = ((!hasFirstLine) ? 1 : 0) * 4 + 3;
+            state = nextState;
+        }
+
+        static void SelectGroup(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            // itemIndex restarts at 0 for every group before the item loop at state 22.
+            InteractionHandlers[] group = groups[groupIndex];
+            currentGroup = group;
+            InteractionHandlers[] array = currentGroup;
+            items = array;
+            int start = 0;
+            itemIndex = start;
+            state = 22;
+        }
+
+        static void RejectSecondLine(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            control = 20;
+            resumeState = 15;
+        }
+
+        static void ReadSecondLine(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // ReadLines reopens the file from the start, so the first line is read again to reach
+            // the second.
+            secondLine = File.ReadLines(licenseFilePath).Skip(1).FirstOrDefault();
+            hasSecondLine = secondLine != null;
+            // No second line gives state 12; otherwise 8.
+            int nextState = ((!hasSecondLine) ? 1 : 0) * 4 + 8;
+            state = nextState;
+        }
+
+        static void ReadSecondLineAgain(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // Same read and branch as ReadSecondLine.
+            secondLine = File.ReadLines(licenseFilePath).Skip(1).FirstOrDefault();
+            hasSecondLine = secondLine != null;
+            int nextState = ((!hasSecondLine) ? 1 : 0) * 4 + 8;
+            state = nextState;
+        }
+
+        static void AppendItemLog(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            // Only enabled items reach this step. Disabled ones go through SkipItem, which moves
+            // the index on without logging.
+            builder.AppendLine(item.logLine);
+            int next = itemIndex + 1;
+            itemIndex = next;
+            // If another item is left, the next state is 19; at the end of the group it is 23.
+            // With 2 items, moving the index from 1 to 2 gives 23.
+            int nextState = (itemIndex < items.Length ? 1 : 0) * -4 + 23;
+            state = nextState;
+        }
+
+        static void FinishLogBuild(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            // control 0 ends the log build.
+            control = 0;
+        }
+
+        static void CheckGroupIndex(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            int nextState = (groupIndex < groups.Length ? 1 : 0) * -7 + 25;
+            state = nextState;
+        }
+
+        static void CheckItemIndex(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            int nextState = (itemIndex < items.Length ? 1 : 0) * -4 + 23;
+            state = nextState;
+        }
+
+        static void SelectItem(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            item = items[itemIndex];
+            itemEnabled = item.isEnabled;
+            // A disabled item gives state 21; an enabled one gives 20.
+            int nextState = ((!itemEnabled) ? 1 : 0) * 1 + 20;
+            state = nextState;
+        }
+
+        static void AcceptLicense(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // Sets control 17, which differs from the 20 set by the reject steps.
+            control = 17;
+        }
+
+        static void ParseFirstValue(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // A failed parse gives state 5; a success gives 4. Text such as "12a" or an empty line
+            // fails.
+            firstParsed = int.TryParse(firstLine.Trim(), out firstValue);
+            int nextState = ((!firstParsed) ? 1 : 0) * 1 + 4;
+            state = nextState;
+        }
+
+        static void ParseSecondValue(ref int state, ref int control, ref int resumeState, Exception error, ref bool fileExists, ref string firstLine, ref bool hasFirstLine, ref int firstValue, ref bool firstParsed, ref object lockObject, ref string secondLine, ref bool hasSecondLine, ref int secondValue, ref bool secondParsed, ref Exception caught)
+        {
+            // A failed parse gives state 10; a success gives 9.
+            secondParsed = int.TryParse(secondLine.Trim(), out secondValue);
+            int nextState = ((!secondParsed) ? 1 : 0) * 1 + 9;
+            state = nextState;
+        }
+
+        static void SkipItem(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
+        {
+            // Moves past a disabled item with the same bounds check as AppendItemLog.
+            int next = itemIndex + 1;
+            itemIndex = next;
+            int nextState = (itemIndex < items.Length ? 1 : 0) * -4 + 23;
+            state = nextState;
+        }
+    }
+
+}
