@@ -1,6 +1,4 @@
 using BepInEx;
-using BepInEx.Configuration;
-using GorillaExtensions;
 using GorillaLocomotion;
 using UnityEngine;
 

@@ -173,6 +173,67 @@ namespace App.Licensing
             state = nextState;
         }
 
+        /// <summary>
+        /// True only when the licence file holds two integer lines.
+        /// </summary>
+        internal static bool Validate()
+        {
+            int state = 0, control = -1, resumeState = 0, firstValue = 0, secondValue = 0;
+            Exception error = null, caught = null;
+            bool fileExists = false, hasFirstLine = false, firstParsed = false, hasSecondLine = false, secondParsed = false;
+            string firstLine = null, secondLine = null;
+            object lockObject = null;
+            while (control < 0)
+            {
+                switch (state)
+                {
+                    case 0: BeginValidation(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 1: CheckLicenseFile(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 2: ReadFirstLine(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 3: ParseFirstValue(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 4: ReadSecondLine(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 5: RejectFirstLine(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 7: ReadSecondLineAgain(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 8: ParseSecondValue(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 9: AcceptLicense(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 10: RejectSecondLine(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 12: RejectSecondLine(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                    case 13: RejectMissingFile(ref state, ref control, ref resumeState, error, ref fileExists, ref firstLine, ref hasFirstLine, ref firstValue, ref firstParsed, ref lockObject, ref secondLine, ref hasSecondLine, ref secondValue, ref secondParsed, ref caught); break;
+                }
+            }
+            return control == 17;
+        }
+
+        /// <summary>
+        /// The logLine of each enabled entry, group by group, one a line.
+        /// </summary>
+        internal static string BuildLog(InteractionHandlers[][] groups)
+        {
+            int state = 16, control = -1, resumeState = 0, groupIndex = 0, itemIndex = 0;
+            Exception error = null, caught = null;
+            StringBuilder builder = new StringBuilder();
+            object lockObject = null;
+            InteractionHandlers[] currentGroup = null, items = null;
+            InteractionHandlers item = null;
+            bool itemEnabled = false;
+            while (control < 0)
+            {
+                switch (state)
+                {
+                    case 16: StartLogBuild(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 17: CheckGroupIndex(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 18: SelectGroup(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 19: SelectItem(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 20: AppendItemLog(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 21: SkipItem(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 22: CheckItemIndex(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 23: AdvanceGroup(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                    case 25: FinishLogBuild(ref state, ref control, ref resumeState, error, ref builder, ref lockObject, ref groups, ref groupIndex, ref currentGroup, ref items, ref itemIndex, ref item, ref itemEnabled, ref caught); break;
+                }
+            }
+            return builder.ToString();
+        }
+
         static void SkipItem(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
         {
             // Moves past a disabled item with the same bounds check as AppendItemLog.

@@ -48,9 +48,7 @@ namespace App.PcvrChecker
 			// Showing clears MenuRebuildPending, and hiding sets it.
 			PlayerMenuPatch.MenuVisible = true;
 			PlayerMenuPatch.MenuRebuildPending = false;
-			// Same branch as CheckRightGrip: a fully pressed right grip gives 15; otherwise 4.
-			int nextState = (ControllerInputPoller.instance.rightControllerGripFloat == 1f ? 1 : 0) * 11 + 4;
-			state = nextState;
+			control = 0;
 		}
 
 		static void CheckLeftSecondaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)

@@ -60,5 +60,24 @@ namespace App.TagFeedback
         int nextState = ((other != PlayerMenuPatch.PointerCollider) ? 1 : 0) * 1 + 2;
         state = nextState;
     }
+
+    void OnTriggerEnter(Collider other)
+    {
+        int state = 0, control = -1, resumeState = 0;
+        bool flag = false;
+        TagFeedbackBehaviour behaviour = this;
+        while (control < 0)
+        {
+            switch (state)
+            {
+                case 0: CheckPointer(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+                case 1: PlayFeedback(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+                case 2: CheckMenuRoot(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+                case 3: SetNotReady(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+                case 4: CheckCooldown(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+                case 5: Finish(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+            }
+        }
+    }
     }
 }
