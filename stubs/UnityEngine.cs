@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public static Color HSVToRGB(float H, float S, float V)
 		{
-			float sector = (H - (float)Math.Floor(H)) * 6f;
+			float sector = H * 6f;
 			int index = (int)sector % 6;
 			float f = sector - (int)sector;
 			float p = V * (1f - S), q = V * (1f - f * S), t = V * (1f - (1f - f) * S);
@@ -77,7 +77,7 @@ namespace UnityEngine
 
 		public Color Evaluate(float time)
 		{
-			GradientColorKey[] keys = colorKeys.OrderBy(k => k.time).ToArray();
+			GradientColorKey[] keys = colorKeys;
 			if (time <= keys[0].time)
 				return keys[0].color;
 			for (int i = 1; i < keys.Length; i++)
