@@ -49,5 +49,6 @@ public class ColourTests
 	{
 		Time.time = 12.5f;
 		Assert.Equal(new Color(0f, 1f, 1f), ColorPalette.rgbCol());
+		Assert.Equal(new Color(0.6f, 83f / 255f, 1f), ColorPalette.Purple1);
 	}
 }

@@ -289,10 +289,10 @@ namespace App.Colors
 			ColorPalette.MediumVioletRed = new Color(0.78f, 0.08f, 0.52f);
 			ColorPalette.DeepPink = new Color(1f, 0.08f, 0.58f);
 			ColorPalette.Pink = new Color(1f, 0.75f, 0.8f);
-			ColorPalette.Purple1 = new Color(153f, 83f, 255f);
-			ColorPalette.Purple2 = new Color(81f, 0f, 198f);
-			ColorPalette.Indigo = new Color(75f, 35f, 132f);
-			ColorPalette.Purple3 = new Color(123f, 51f, 225f);
+			ColorPalette.Purple1 = new Color32(153, 83, 255, 255);
+			ColorPalette.Purple2 = new Color32(81, 0, 198, 255);
+			ColorPalette.Indigo = new Color32(75, 35, 132, 255);
+			ColorPalette.Purple3 = new Color32(123, 51, 225, 255);
 			ColorPalette.Mauve = new Color(0.8f, 0.6f, 0.64f);
 			ColorPalette.LightPink = new Color(1f, 0.71f, 0.76f);
 			ColorPalette.Orchid = new Color(0.85f, 0.44f, 0.84f);
@@ -400,9 +400,8 @@ namespace App.Colors
 			ColorPalette.Navy = new Color(0f, 0f, 0.5f);
 			ColorPalette.DarkNavy = new Color(0.09f, 0.09f, 0.43f);
 			// The implicit conversion from Color32 divides each byte by 255, so 71 becomes about
-			// 0.278. The alpha byte of 0 makes this grey fully transparent, the same alpha as
-			// Transparent.
-			ColorPalette.DarkGray = new Color32(71, 71, 71, 0);
+			// 0.278. The alpha byte of 255 makes this grey opaque.
+			ColorPalette.DarkGray = new Color32(71, 71, 71, 255);
 			// Transparent is transparent black, the same value as default(Color).
 			ColorPalette.Transparent = new Color32(0, 0, 0, 0);
 			// Setting nextState to 0 marks initialization as finished. Any palette field read
