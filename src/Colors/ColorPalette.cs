@@ -416,16 +416,14 @@ namespace App.Colors
 		/// </summary>
 		private static Color UpdateRainbowColor(ref int state, ref int nextState, ref int unused, ref float hue, ref Color color)
 		{
-			float num = Time.time * App.Config.SettingsStore.ScaleD;
 			// The hue field keeps the unwrapped product, so it keeps growing with play time. Only
 			// the wrapped copy on the next line reaches HSVToRGB.
-			hue = num;
+			hue = Time.time * App.Config.SettingsStore.ScaleD;
 			// Hue is wrapped into [0, 1) before conversion, so the colour cycles once every 1 /
 			// ScaleD seconds. For example, Time.time 12.5 and ScaleD 0.2 give 2.5, which wraps to
 			// 0.5 and yields cyan (0, 1, 1). With ScaleD at 0 the hue stays at 0 and the colour is
 			// constant red.
-			Color rainbow = Color.HSVToRGB(hue % 1f, 1f, 1f);
-			color = rainbow;
+			color = Color.HSVToRGB(hue % 1f, 1f, 1f);
 			// Setting state to 1 marks the rainbow colour as computed. GetStoredColor reads color
 			// afterwards, so this step has to run before it.
 			state = 1;
@@ -441,11 +439,10 @@ namespace App.Colors
 		/// </summary>
 		private static Color GetStoredColor(ref int state, ref int nextState, ref int unused, ref float hue, ref Color color)
 		{
-			Color stored = color;
 			// Moving nextState to 2 passes control to the step after this read, whatever the
 			// result was.
 			nextState = 2;
-			return stored;
+			return color;
 		}
     }
 }

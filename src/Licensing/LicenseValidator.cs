@@ -20,8 +20,7 @@ namespace App.Licensing
 
         static void AdvanceGroup(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
         {
-            int next = groupIndex + 1;
-            groupIndex = next;
+            groupIndex++;
             // If another group is left, the next state is 18; otherwise it is 25. With 3 groups,
             // moving groupIndex from 2 to 3 gives 25.
             int nextState = (groupIndex < groups.Length ? 1 : 0) * -7 + 25;
@@ -75,12 +74,9 @@ namespace App.Licensing
         static void SelectGroup(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
         {
             // itemIndex restarts at 0 for every group before the item loop at state 22.
-            InteractionHandlers[] group = groups[groupIndex];
-            currentGroup = group;
-            InteractionHandlers[] array = currentGroup;
-            items = array;
-            int start = 0;
-            itemIndex = start;
+            currentGroup = groups[groupIndex];
+            items = currentGroup;
+            itemIndex = 0;
             state = 22;
         }
 
@@ -115,8 +111,7 @@ namespace App.Licensing
             // Only enabled items reach this step. Disabled ones go through SkipItem, which moves
             // the index on without logging.
             builder.AppendLine(item.logLine);
-            int next = itemIndex + 1;
-            itemIndex = next;
+            itemIndex++;
             // If another item is left, the next state is 19; at the end of the group it is 23.
             // With 2 items, moving the index from 1 to 2 gives 23.
             int nextState = (itemIndex < items.Length ? 1 : 0) * -4 + 23;
@@ -237,8 +232,7 @@ namespace App.Licensing
         static void SkipItem(ref int state, ref int control, ref int resumeState, Exception error, ref StringBuilder builder, ref object lockObject, ref InteractionHandlers[][] groups, ref int groupIndex, ref InteractionHandlers[] currentGroup, ref InteractionHandlers[] items, ref int itemIndex, ref InteractionHandlers item, ref bool itemEnabled, ref Exception caught)
         {
             // Moves past a disabled item with the same bounds check as AppendItemLog.
-            int next = itemIndex + 1;
-            itemIndex = next;
+            itemIndex++;
             int nextState = (itemIndex < items.Length ? 1 : 0) * -4 + 23;
             state = nextState;
         }

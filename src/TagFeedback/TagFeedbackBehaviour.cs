@@ -65,17 +65,16 @@ namespace App.TagFeedback
     {
         int state = 0, control = -1, resumeState = 0;
         bool flag = false;
-        TagFeedbackBehaviour behaviour = this;
         while (control < 0)
         {
             switch (state)
             {
-                case 0: CheckPointer(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
-                case 1: PlayFeedback(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
-                case 2: CheckMenuRoot(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
-                case 3: SetNotReady(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
-                case 4: CheckCooldown(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
-                case 5: Finish(ref state, ref control, ref resumeState, ref flag, other, behaviour); break;
+                case 0: CheckPointer(ref state, ref control, ref resumeState, ref flag, other, this); break;
+                case 1: PlayFeedback(ref state, ref control, ref resumeState, ref flag, other, this); break;
+                case 2: CheckMenuRoot(ref state, ref control, ref resumeState, ref flag, other, this); break;
+                case 3: SetNotReady(ref state, ref control, ref resumeState, ref flag, other, this); break;
+                case 4: CheckCooldown(ref state, ref control, ref resumeState, ref flag, other, this); break;
+                case 5: Finish(ref state, ref control, ref resumeState, ref flag, other, this); break;
             }
         }
     }
