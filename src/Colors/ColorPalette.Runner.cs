@@ -11,7 +11,7 @@ namespace App.Colors
 		}
 
 		/// <summary>
-		/// The rainbow colour for Time.time x SettingsStore.ScaleD.
+		/// The rainbow colour for Time.time x SettingsStore.RainbowSpeed.
 		/// </summary>
 		public static Color rgbCol()
 		{

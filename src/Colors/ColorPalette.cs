@@ -418,10 +418,10 @@ namespace App.Colors
 		{
 			// The hue field keeps the unwrapped product, so it keeps growing with play time. Only
 			// the wrapped copy on the next line reaches HSVToRGB.
-			hue = Time.time * App.Config.SettingsStore.ScaleD;
+			hue = Time.time * App.Config.SettingsStore.RainbowSpeed;
 			// Hue is wrapped into [0, 1) before conversion, so the colour cycles once every 1 /
-			// ScaleD seconds. For example, Time.time 12.5 and ScaleD 0.2 give 2.5, which wraps to
-			// 0.5 and yields cyan (0, 1, 1). With ScaleD at 0 the hue stays at 0 and the colour is
+			// RainbowSpeed seconds. For example, Time.time 12.5 and RainbowSpeed 0.2 give 2.5, which wraps to
+			// 0.5 and yields cyan (0, 1, 1). With RainbowSpeed at 0 the hue stays at 0 and the colour is
 			// constant red.
 			color = Color.HSVToRGB(hue % 1f, 1f, 1f);
 			// Setting state to 1 marks the rainbow colour as computed. GetStoredColor reads color

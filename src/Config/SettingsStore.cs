@@ -8,6 +8,6 @@ namespace App.Config
 		/// <summary>
 		/// Rainbow speed in hue turns per second.
 		/// </summary>
-		public static float ScaleD = 0.2f;
+		public static float RainbowSpeed = 0.2f;
 	}
 }

@@ -48,8 +48,8 @@ namespace App.TagFeedback
         // Cooldown of 0.2 s: feedback at 10.0 s blocks touches until after 10.2 s.
         nextHapticTime = UnityEngine.Time.time + 0.2f;
         // Uses half the tag haptic strength and half its duration.
-        GorillaTagger.Instance.StartVibration(UiStyles.IsPressed, GorillaTagger.Instance.tagHapticStrength / 2f, GorillaTagger.Instance.tagHapticDuration / 2f);
-        GorillaTagger.Instance.offlineVRRig.PlayHandTapLocal(8, UiStyles.IsPressed, 0.4f);
+        GorillaTagger.Instance.StartVibration(UiStyles.IsLeftHand, GorillaTagger.Instance.tagHapticStrength / 2f, GorillaTagger.Instance.tagHapticDuration / 2f);
+        GorillaTagger.Instance.offlineVRRig.PlayHandTapLocal(8, UiStyles.IsLeftHand, 0.4f);
         PlayerMenuPatch.Toggle(behaviour.toggleKey);
         control = 6;
     }

@@ -5,6 +5,6 @@ namespace Ui2
 		/// <summary>
 		/// The left-hand flag of the button feedback: false gives the right hand.
 		/// </summary>
-		public static bool IsPressed;
+		public static bool IsLeftHand;
 	}
 }
