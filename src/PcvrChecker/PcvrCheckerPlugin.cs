@@ -7,7 +7,7 @@ namespace App.PcvrChecker
 	[BepInEx.BepInPlugin("com.kaenpad.pcvrcChecker", "PCVR Checker", "1.0.0")]
 	public partial class PcvrCheckerPlugin : BepInEx.BaseUnityPlugin
 	{
-		static void CheckAnyKey(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckAnyKey(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			// Any key held gives state 2; no key gives 3.
 			pressed = BepInEx.UnityInput.Current.anyKey;
@@ -15,7 +15,7 @@ namespace App.PcvrChecker
 			state = nextState;
 		}
 
-		static void CheckRightSecondaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckRightSecondaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			// Each controller check goes to state 15 when its input is active. Otherwise it falls
 			// through to a fixed next check, so any single active input reaches 15.
@@ -29,7 +29,7 @@ namespace App.PcvrChecker
 			control = 2;
 		}
 
-		static void CheckLeftGrip(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckLeftGrip(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			// Grip and trigger count only at exactly 1f, a fully pressed axis. A value of 0.99
 			// does not count.
@@ -37,13 +37,13 @@ namespace App.PcvrChecker
 			state = nextState;
 		}
 
-		static void CheckRightSecondary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckRightSecondary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.rightControllerSecondaryButton ? 1 : 0) * 1 + 14;
 			state = nextState;
 		}
 
-		static void ShowMenu(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void ShowMenu(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			// Showing clears MenuRebuildPending, and hiding sets it.
 			PlayerMenuPatch.MenuVisible = true;
@@ -51,77 +51,77 @@ namespace App.PcvrChecker
 			control = 0;
 		}
 
-		static void CheckLeftSecondaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckLeftSecondaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.leftControllerSecondaryButtonTouch ? 1 : 0) * 6 + 9;
 			state = nextState;
 		}
 
-		static void CheckLeftTrigger(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckLeftTrigger(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.leftControllerIndexFloat == 1f ? 1 : 0) * 8 + 7;
 			state = nextState;
 		}
 
-		static void CheckRightTrigger(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckRightTrigger(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.rightControllerIndexFloat == 1f ? 1 : 0) * 9 + 6;
 			state = nextState;
 		}
 
-		static void Finish(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void Finish(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			control = 0;
 		}
 
-		static void HideMenu(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void HideMenu(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			PlayerMenuPatch.MenuRebuildPending = true;
 			PlayerMenuPatch.MenuVisible = false;
 			control = 0;
 		}
 
-		static void CheckRightPrimary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckRightPrimary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.rightControllerPrimaryButton ? 1 : 0) * 3 + 12;
 			state = nextState;
 		}
 
-		static void CheckRightGrip(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckRightGrip(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.rightControllerGripFloat == 1f ? 1 : 0) * 11 + 4;
 			state = nextState;
 		}
 
-		static void CheckRightPrimaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckRightPrimaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.rightControllerPrimaryButtonTouch ? 1 : 0) * 5 + 10;
 			state = nextState;
 		}
 
-		static void CheckLeftPrimary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckLeftPrimary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.leftControllerPrimaryButton ? 1 : 0) * 2 + 13;
 			state = nextState;
 		}
 
-		static void CheckLeftSecondary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckLeftSecondary(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
-			flag = ControllerInputPoller.instance.leftControllerSecondaryButton;
+			inputActive = ControllerInputPoller.instance.leftControllerSecondaryButton;
 			// Left secondary held gives state 16; released gives 17.
-			int nextState = ((!flag) ? 1 : 0) * 1 + 16;
+			int nextState = ((!inputActive) ? 1 : 0) * 1 + 16;
 			state = nextState;
 		}
 
-		static void ForceInput(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void ForceInput(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
-			// flag is forced true, so this step always leads to state 16.
-			flag = true;
-			int nextState = ((!flag) ? 1 : 0) * 1 + 16;
+			// inputActive is forced true, so this step always leads to state 16.
+			inputActive = true;
+			int nextState = ((!inputActive) ? 1 : 0) * 1 + 16;
 			state = nextState;
 		}
 
-		static void CheckLeftPrimaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool flag)
+		static void CheckLeftPrimaryTouch(ref int state, ref int control, ref int resumeState, ref bool pressed, ref bool inputActive)
 		{
 			int nextState = (ControllerInputPoller.instance.leftControllerPrimaryButtonTouch ? 1 : 0) * 4 + 11;
 			state = nextState;

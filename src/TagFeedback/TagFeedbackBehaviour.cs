@@ -16,26 +16,26 @@ namespace App.TagFeedback
 		/// </summary>
 		public static float nextHapticTime;
 
-    static void SetNotReady(ref int state, ref int control, ref int resumeState, ref bool flag, Collider other, TagFeedbackBehaviour behaviour)
+    static void SetNotReady(ref int state, ref int control, ref int resumeState, ref bool ready, Collider other, TagFeedbackBehaviour behaviour)
     {
-        flag = false;
-        int nextState = ((!flag) ? 1 : 0) * 1 + 4;
+        ready = false;
+        int nextState = ((!ready) ? 1 : 0) * 1 + 4;
         state = nextState;
     }
 
-    static void CheckMenuRoot(ref int state, ref int control, ref int resumeState, ref bool flag, Collider other, TagFeedbackBehaviour behaviour)
+    static void CheckMenuRoot(ref int state, ref int control, ref int resumeState, ref bool ready, Collider other, TagFeedbackBehaviour behaviour)
     {
-        flag = PlayerMenuPatch.MenuRoot != null;
-        int nextState = ((!flag) ? 1 : 0) * 1 + 4;
+        ready = PlayerMenuPatch.MenuRoot != null;
+        int nextState = ((!ready) ? 1 : 0) * 1 + 4;
         state = nextState;
     }
 
-    static void Finish(ref int state, ref int control, ref int resumeState, ref bool flag, Collider other, TagFeedbackBehaviour behaviour)
+    static void Finish(ref int state, ref int control, ref int resumeState, ref bool ready, Collider other, TagFeedbackBehaviour behaviour)
     {
         control = 6;
     }
 
-    static void CheckCooldown(ref int state, ref int control, ref int resumeState, ref bool flag, Collider other, TagFeedbackBehaviour behaviour)
+    static void CheckCooldown(ref int state, ref int control, ref int resumeState, ref bool ready, Collider other, TagFeedbackBehaviour behaviour)
     {
         // Inside the cooldown gives state 3; after it has elapsed, 1. A touch at exactly
         // nextHapticTime is still blocked.
@@ -43,7 +43,7 @@ namespace App.TagFeedback
         state = nextState;
     }
 
-    static void PlayFeedback(ref int state, ref int control, ref int resumeState, ref bool flag, Collider other, TagFeedbackBehaviour behaviour)
+    static void PlayFeedback(ref int state, ref int control, ref int resumeState, ref bool ready, Collider other, TagFeedbackBehaviour behaviour)
     {
         // Cooldown of 0.2 s: feedback at 10.0 s blocks touches until after 10.2 s.
         nextHapticTime = UnityEngine.Time.time + 0.2f;
@@ -54,7 +54,7 @@ namespace App.TagFeedback
         control = 6;
     }
 
-    static void CheckPointer(ref int state, ref int control, ref int resumeState, ref bool flag, Collider other, TagFeedbackBehaviour behaviour)
+    static void CheckPointer(ref int state, ref int control, ref int resumeState, ref bool ready, Collider other, TagFeedbackBehaviour behaviour)
     {
         // Only the pointer collider leads to state 2; any other collider gives 3.
         int nextState = ((other != PlayerMenuPatch.PointerCollider) ? 1 : 0) * 1 + 2;
@@ -64,17 +64,17 @@ namespace App.TagFeedback
     void OnTriggerEnter(Collider other)
     {
         int state = 0, control = -1, resumeState = 0;
-        bool flag = false;
+        bool ready = false;
         while (control < 0)
         {
             switch (state)
             {
-                case 0: CheckPointer(ref state, ref control, ref resumeState, ref flag, other, this); break;
-                case 1: PlayFeedback(ref state, ref control, ref resumeState, ref flag, other, this); break;
-                case 2: CheckMenuRoot(ref state, ref control, ref resumeState, ref flag, other, this); break;
-                case 3: SetNotReady(ref state, ref control, ref resumeState, ref flag, other, this); break;
-                case 4: CheckCooldown(ref state, ref control, ref resumeState, ref flag, other, this); break;
-                case 5: Finish(ref state, ref control, ref resumeState, ref flag, other, this); break;
+                case 0: CheckPointer(ref state, ref control, ref resumeState, ref ready, other, this); break;
+                case 1: PlayFeedback(ref state, ref control, ref resumeState, ref ready, other, this); break;
+                case 2: CheckMenuRoot(ref state, ref control, ref resumeState, ref ready, other, this); break;
+                case 3: SetNotReady(ref state, ref control, ref resumeState, ref ready, other, this); break;
+                case 4: CheckCooldown(ref state, ref control, ref resumeState, ref ready, other, this); break;
+                case 5: Finish(ref state, ref control, ref resumeState, ref ready, other, this); break;
             }
         }
     }
